@@ -1,0 +1,16 @@
+namespace GoogleMobileAds.Common
+{
+    using System;
+    using GoogleMobileAds.Api;
+
+    /// <summary>
+    /// LoadAd returns nothing; its result arrives through one of the two events.
+    /// </summary>
+    public interface IAdLoaderClient
+    {
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+
+        void LoadAd(AdRequest request);
+    }
+}

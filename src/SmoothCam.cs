@@ -56,11 +56,7 @@ public class SmoothCam : MonoBehaviour
     public int cash;
 
 
-    /// <summary>
-    /// Unity only calls the message named Start, so nothing calls this method automatically. count
-    /// therefore keeps the value set in the Inspector.
-    /// </summary>
-    void Strat()
+    void Start()
     {
         count = 0;
         Time.timeScale = 1;
@@ -573,11 +569,10 @@ public class SmoothCam : MonoBehaviour
 	public void LeftArrow()
 	{
 		
-		// Stepping left from 0 jumps to 2, not to 10, so the left and right arrows do not walk the
-		// same cycle. Starting from 0, right gives 1 and left gives 2.
+		// Stepping left from 0 wraps to 10, so both arrows walk the same cycle of eleven entries.
 		if (count == 0)
 		{
-			count = 2;
+			count = 10;
 		}
 		else
 		{

@@ -83,6 +83,7 @@ public class UIScript : MonoBehaviour
 				cashCounter = 0;
 				howManyCash = 0;
 				dollarCheck = false;
+				dollarPrePos = dollarImage.transform.position;
 		
 			  	// Each build index gets its own time limit and objective. Unlisted indexes get 520
 			  	// and keep the objective text already in the scene.
@@ -223,8 +224,6 @@ public class UIScript : MonoBehaviour
 		//==============================================//
 		void Update ()
 		{
-				Time.timeScale=1;
-
 				// The Escape key does the same as the OK button, so it also starts the countdown.
 				if(Input.GetKeyDown(KeyCode.Escape))
 				{

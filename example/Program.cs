@@ -35,7 +35,9 @@ public static class Program {
 		shop.BuyGun1 ();
 		Say ("BuyGun1 with too little Cash: cash dialog shown " + shop.cashDialog.activeSelf);
 		shop.Ok ();
-		Say ("OK: cash dialog shown " + shop.cashDialog.activeSelf);
+		Next ();
+		Say ("OK: cash dialog shown " + shop.cashDialog.activeSelf + ", select shown " + shop.selectbtn.activeSelf);
+		shop.ActiveCras (0);
 		shop.Select ();
 		Next ();
 		Say ("SelectedCar " + PlayerPrefs.GetInt ("SelectedCar"));

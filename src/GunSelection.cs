@@ -66,10 +66,11 @@ public class GunSelection : MonoBehaviour {
 
     void Start()
     {
-		isGun1 = false;
-        isGun2 = false;
-		isGun3 = false;
-		isGun4 = false;
+		isGun1 = PlayerPrefs.GetInt("Unlocked1") == 1;
+        isGun2 = PlayerPrefs.GetInt("Unlocked2") == 2;
+		isGun3 = PlayerPrefs.GetInt("Unlocked3") == 3;
+		isGun4 = PlayerPrefs.GetInt("Unlocked4") == 4;
+		isGun5 = PlayerPrefs.GetInt("Unlocked5") == 5;
         Time.timeScale = 1f;
 
 
@@ -116,12 +117,14 @@ public class GunSelection : MonoBehaviour {
 	       
         currCarPrice = prices[i];
 		
-        // This only ever hides the lock and shows select; nothing in Update turns them back.
+        // A locked gun hides select again; the lock is left to ActiveCras and the buy methods.
         if (currCarPrice == 0||PlayerPrefs.GetInt("Unlocked" + i) == i)
         {
             lockBtn.SetActive(false);
             selectbtn.SetActive(true);
         }
+        else
+            selectbtn.SetActive(false);
     }
 
 
@@ -285,9 +288,8 @@ public class GunSelection : MonoBehaviour {
 
 		}
 
-        // The isGun flags live only in fields, and Start clears 1 to 4, so ownership here lasts
-        // for this scene visit.
-        if (j == 0 && !isGun1)
+        // Start loads the isGun flags from the "Unlocked" keys that the buy methods and Unlock save.
+        if (j == 0)
 		{
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
@@ -383,6 +385,7 @@ public class GunSelection : MonoBehaviour {
 			buy1.SetActive(false);
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
+			PlayerPrefs.SetInt("Unlocked1", 1);
 			isGun1 = true;
 		}else{
 			// Too little Cash swaps the store dialog for the cash dialog.
@@ -398,6 +401,7 @@ public class GunSelection : MonoBehaviour {
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
 
+			PlayerPrefs.SetInt("Unlocked2", 2);
 			isGun2 = true;
 
 		}else{
@@ -413,6 +417,7 @@ public class GunSelection : MonoBehaviour {
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
 
+			PlayerPrefs.SetInt("Unlocked3", 3);
 			isGun3 = true;
 		}else{
 			storeDialog.SetActive(false);
@@ -427,6 +432,7 @@ public class GunSelection : MonoBehaviour {
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
 
+			PlayerPrefs.SetInt("Unlocked4", 4);
 			isGun4 = true;
 
 		}else{
@@ -443,6 +449,7 @@ public class GunSelection : MonoBehaviour {
 			equip1.SetActive(true);
 			lockBtn.SetActive(false);
 
+			PlayerPrefs.SetInt("Unlocked5", 5);
 			isGun5 = true;
 
 		}else{

@@ -64,14 +64,15 @@ public class SmoothCam : MonoBehaviour
 
 
     /// <summary>
-    /// Each unlock method checks cash against the price of that item. Update reloads cash from
-    /// preferences on every frame, so a value written here only lasts until the next frame.
+    /// Each unlock method spends the price of that item from cash and saves the rest under
+    /// "cashall", which Update reloads on every frame.
     /// </summary>
     public void unlock1()
     {
         if (cash >=200)
         {
-            cash = -200;
+            cash -= 200;
+            PlayerPrefs.SetInt("cashall", cash);
             start1.SetActive(true);
          }
      }
@@ -79,7 +80,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 400)
         {
-            cash = -400;
+            cash -= 400;
+            PlayerPrefs.SetInt("cashall", cash);
             start2.SetActive(true);
         }
     }
@@ -87,7 +89,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 600)
         {
-            cash = -600;
+            cash -= 600;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -95,7 +98,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 800)
         {
-            cash = -800;
+            cash -= 800;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -103,14 +107,16 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 1000)
         {
-            cash = -1000;
+            cash -= 1000;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
     public void unlock6()
     {
         if (cash >= 1200)
         {
-            cash = -1200;
+            cash -= 1200;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -118,7 +124,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 1400)
         {
-            cash = -1400;
+            cash -= 1400;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -126,14 +133,16 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 1600)
         {
-            cash = -1600;
+            cash -= 1600;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
     public void unlock9()
     {
         if (cash >= 1800)
         {
-            cash = -1800;
+            cash -= 1800;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -141,7 +150,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >=2000)
         {
-            cash = -2000;
+            cash -= 2000;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -151,7 +161,8 @@ public class SmoothCam : MonoBehaviour
     {
         if (cash >= 2200)
         {
-            cash = -2200;
+            cash -= 2200;
+            PlayerPrefs.SetInt("cashall", cash);
         }
     }
 
@@ -235,63 +246,52 @@ public class SmoothCam : MonoBehaviour
         Cashfor = PlayerPrefs.GetInt("opll");
 
         // These checks form a ladder, not exclusive cases. A saved count of n turns on start1
-        // through startn, and each true branch overwrites cash again, so the last matching branch
-        // decides the value left in cash.
+        // through startn.
         if (Cashfor >= 1)
         {
             print("200");
 
-            cash = -200;
             start1.SetActive(true);
 
         }
         if (Cashfor >= 2)
         {
             print("400");
-            cash = -400;
             start2.SetActive(true);
         }
         if (Cashfor >= 3)
         {
-            cash = -600;
             start3.SetActive(true);
 
         }
         if (Cashfor >= 4)
         {
-            cash = -800;
             start4.SetActive(true);
         }
         if (Cashfor >= 5)
         {
-            cash = -1000;
             start5.SetActive(true);
 
          }
         if (Cashfor >= 6)
         {
-            cash = -1200;
             start6.SetActive(true);
 
         }
         if (Cashfor >= 7)
         {
-            cash = -1400;
             start7.SetActive(true);
         }
         if (Cashfor >= 8)
         {
-            cash = -1600;
             start8.SetActive(true);
         }
         if (Cashfor >= 9)
         {
-            cash = -1800;
             start9.SetActive(true);
         }
         if (Cashfor >= 10)
         {
-            cash = -2000;
             start10.SetActive(true);
         }
         // This step compares against 2200, not 11, so it follows a different scale from the steps

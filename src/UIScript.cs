@@ -230,8 +230,8 @@ public class UIScript : MonoBehaviour
 					BtnOk();
 				}
 
-				// The countdown only runs once BtnOk has set startTime. It decreases in scaled
-				// seconds.
+				// The countdown only runs once BtnOk has set startTime, until Dia_Success clears it.
+				// It decreases in scaled seconds.
 				if (startTime) {
 						levelTime -= Time.deltaTime;
 				}
@@ -272,6 +272,7 @@ public class UIScript : MonoBehaviour
 
 					btn_pause.SetActive (false);
 				dia_success.SetActive (true);
+				startTime = false;
 		}
 
 		//==============================================//

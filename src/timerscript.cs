@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
 /// Counts down `time` and shows it as mm:ss. At zero or below it fails the level through UIScript
-/// on this object.
+/// on this object, unless that level has already succeeded.
 /// </summary>
 public class timerscript : MonoBehaviour {
 	public Text timetext;
@@ -23,7 +23,7 @@ public class timerscript : MonoBehaviour {
 		{
 		timetext.text =string.Format ("{0:00}:{1:00}",minutes,seconds);
 		}
-		else
+		else if (!gameObject.GetComponent<UIScript>().dia_success.activeSelf)
 		{
 			gameObject.GetComponent<UIScript>().Dia_Failed();
 		}

@@ -32,6 +32,8 @@ public class LevelTests {
 		Assert.Equal (6, PlayerPrefs.GetInt ("opll"));
 		Assert.True (ui.dia_success.activeSelf);
 		Assert.False (ui.btn_pause.activeSelf);
+		Engine.Run (300);
+		Assert.False (ui.dia_failed.activeSelf);
 		ui.Btn_Next ();
 		Engine.Frame ();
 		Assert.Contains ("Advertisement.Show video", Engine.log);

@@ -112,6 +112,11 @@ public class ShowroomTests {
 		shop.Ok ();
 		Assert.False (shop.storeDialog.activeSelf);
 		Assert.True (shop.guns [2].gameObject.activeSelf);
+		Engine.Frame ();
+		Assert.False (shop.selectbtn.activeSelf);
+		PlayerPrefs.SetInt ("Unlocked2", 2);
+		Engine.Frame ();
+		Assert.True (shop.selectbtn.activeSelf);
 		shop.Select ();
 		Engine.Frame ();
 		Assert.Equal (2, PlayerPrefs.GetInt ("SelectedCar"));
@@ -135,10 +140,19 @@ public class ShowroomTests {
 		Assert.Equal (100, PlayerPrefs.GetInt ("Cash"));
 		Assert.True (shop.equip1.activeSelf);
 		Assert.False (shop.buy1.activeSelf || shop.lockBtn.activeSelf);
-		PlayerPrefs.SetInt ("Gold", 300);
+		shop.ActiveCras (3);
+		Engine.Frame ();
+		PlayerPrefs.SetInt ("Gold", 700);
 		shop.Unlock ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("Gold"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("Unlocked1"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("Unlocked3"));
+		Application.LoadLevel ("LevelsSelection");
+		Engine.Frame ();
+		Engine.Frame ();
+		shop = Object.FindObjectOfType<GunSelection> ();
+		Assert.True (shop.isGun1 && shop.isGun3);
+		shop.ActiveCras (1);
+		Assert.False (shop.buy1.activeSelf || shop.lockBtn.activeSelf);
 	}
 
 	[Fact]
@@ -165,6 +179,7 @@ public class SelectionTests {
 	public void ArrowsWalkTheElevenEntriesBothWaysAndPlaySavesTheChoice () {
 		Game.Open ("Level01");
 		PlayerPrefs.SetInt ("opll", 3);
+		PlayerPrefs.SetInt ("cashall", 600);
 		Application.LoadLevel ("CharacterSelection");
 		Engine.Frame ();
 		Engine.Frame ();
@@ -172,6 +187,10 @@ public class SelectionTests {
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (cam.start3.activeSelf);
 		Assert.False (cam.start4.activeSelf);
+		Assert.Equal (600, cam.cash);
+		cam.unlock2 ();
+		Engine.Frame ();
+		Assert.Equal (200, cam.cash);
 		cam.LeftArrow ();
 		Engine.Frame ();
 		Assert.Equal (10, cam.count);

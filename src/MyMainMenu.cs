@@ -16,8 +16,7 @@ public class MyMainMenu : MonoBehaviour {
     {
         // AdsManager.instance must already exist when this Start runs.
         AdsManager.instance.ShowBanner();
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on.
-        Screen.sleepTimeout=-1;
+        Screen.sleepTimeout=SleepTimeout.NeverSleep;
     }
     public void quit ()
 	{
@@ -60,7 +59,7 @@ public class MyMainMenu : MonoBehaviour {
 
 	public void LoadTheLevel(int a)
 	{
-		loadingScreenBG.gameObject.SetActive (true);
+		loadingScreenBG.SetActive (true);
 		fillImage.gameObject.SetActive (true);
 		StartCoroutine (LoadLevelWithRealProgressBar (a));
 	}

@@ -51,6 +51,11 @@ namespace UnityEngine
         public static void DeleteAll() => ints.Clear();
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Screen
     {
         public static int sleepTimeout = -2;

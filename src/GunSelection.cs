@@ -107,11 +107,11 @@ public class GunSelection : MonoBehaviour {
 		// unlocked when its stored value equals its index, and GetInt returns 0 for a missing key,
 		// so index 0 always passes.
 		if (currCarPrice == 0||PlayerPrefs.GetInt("Unlocked" + i) == i){
-			price.text = " ".ToString();
-            price2.text = " ".ToString();
+			price.text = " ";
+            price2.text = " ";
         }
         else{
-			price2.text = "Unlock At".ToString();
+			price2.text = "Unlock At";
 			price.text = currCarPrice + " Cash";
         }
 	       
@@ -182,7 +182,7 @@ public class GunSelection : MonoBehaviour {
     // Progress bar loading code starts here
     public void LoadTheLevel(int a)
     {
-        loadingScreenBG.gameObject.SetActive(true);
+        loadingScreenBG.SetActive(true);
         fillImage.gameObject.SetActive(true);
         StartCoroutine(LoadLevelWithRealProgressBar(a));
     }

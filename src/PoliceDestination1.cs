@@ -35,8 +35,6 @@ public class PoliceDestination1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool c = true;
-
 		// While a popup or siren flag is set, time is frozen again every frame.
 		if (popuobool) {
 			
@@ -49,7 +47,7 @@ public class PoliceDestination1 : MonoBehaviour {
 
 		// All four zone flags must be set. Each step adds 0.01 every ratef seconds, so ratef 0.1
 		// fills in about 10 seconds.
-		if ((count==c)&(count2==c)&(count3==c)&(count4==c)&&Time.time>nextt){
+		if (count&count2&count3&count4&&Time.time>nextt){
 			nextt=Time.time+ratef;
 			sp.GetComponent<Image> ().fillAmount +=0.01f;
 			sp.SetActive (true);

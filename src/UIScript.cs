@@ -245,7 +245,7 @@ public class UIScript : MonoBehaviour
 				// frame, until DollarMethod stops it.
 				if (dollarCheck) {
 
-						dollarImage.transform.position = Vector3.Slerp (dollarImage.transform.position, dia_cash.transform.GetChild (0).transform.position, Time.deltaTime * 1.5f);
+						dollarImage.transform.position = Vector3.Slerp (dollarImage.transform.position, dia_cash.transform.GetChild (0).position, Time.deltaTime * 1.5f);
 				
 				}
 		}
@@ -413,14 +413,14 @@ public void BtnOk(){
 		public void LoadTheLevel (int a)
 		{
 				
-				loadingScreenBG.gameObject.SetActive(true);
+				loadingScreenBG.SetActive(true);
 
 
 		}
 		//==============================================//
 
 		public void GiveCash(){
-				dollarImage.gameObject.SetActive(true);
+				dollarImage.SetActive(true);
 
 				dollarCheck=true;
 
@@ -440,7 +440,7 @@ public void BtnOk(){
 				dollarCheck=false;
 				dollarImage.transform.position=dollarPrePos;
 
-				dollarImage.gameObject.SetActive(false);
+				dollarImage.SetActive(false);
 
 
 		}
@@ -453,14 +453,14 @@ public void BtnOk(){
 		/// Shows the headshot image for 2 seconds.
 		/// </summary>
 		public void HeadShot(){
-			HeadShotimg.gameObject.SetActive(true);
+			HeadShotimg.SetActive(true);
 
 			Invoke("headshottime",2f);
 		}
 
 		void headshottime(){
 
-		HeadShotimg.gameObject.SetActive(false);
+		HeadShotimg.SetActive(false);
 
 		}
 

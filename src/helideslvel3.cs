@@ -10,8 +10,8 @@ public class helideslvel3 : MonoBehaviour {
 	}
 	public void Des(){
 		// Needs at least two children.
-		transform.gameObject.transform.GetChild (0).gameObject.SetActive (false);
-		transform.gameObject.transform.GetChild (1).gameObject.SetActive (true);
+		transform.GetChild (0).gameObject.SetActive (false);
+		transform.GetChild (1).gameObject.SetActive (true);
 	}
 
 	// Update is called once per frame

@@ -11,6 +11,6 @@ public class rotation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		this.gameObject.transform.Rotate(0, 0, 360 * Time.deltaTime * 0.7f);
+		transform.Rotate(0, 0, 360 * Time.deltaTime * 0.7f);
 	}
 }

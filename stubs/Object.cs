@@ -60,7 +60,6 @@ namespace UnityEngine
         internal bool active = true, kept, destroyed;
         public string tag = "Untagged";
         public Transform transform { get; }
-        public GameObject gameObject => this;
 
         public GameObject(string name = "New Game Object")
         {
